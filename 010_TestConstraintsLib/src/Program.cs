@@ -1,0 +1,28 @@
+using System;
+using ConstraintsLib;
+
+namespace TestConstraintsLib {
+    class Program {
+        static void Main(string[] args) {
+            GenSym g=new GenSym("c");
+            Connector c = new Connector(g.next(), valueType.Int);
+            Connector f = new Connector(g.next(), valueType.Float);
+            Probe p=new Probe(c,behavior.def);
+            Probe p2=new Probe(f, behavior.def);
+            User user = new User();
+            c.SetValue(5,user);
+            f.SetValue(7.3F,user);
+            // Setting c again with the same informant while it still holds 5 exercises changing a
+            // value, not only setting one.
+            c.SetValue(8, user);
+            f.SetValue(45.4F,user);
+            Console.WriteLine();
+            c.ForgetValue(user);
+            f.ForgetValue(user);
+            Console.WriteLine();
+            // Same values as before, now applied after ForgetValue cleared both connectors.
+            c.SetValue(8, user);
+            f.SetValue(45.4F,user);
+        }
+    }
+}
