@@ -40,7 +40,7 @@ namespace ArithmeticLib
             var hasA2 = a2.HasValue();
             var hasSum = s.HasValue();
             // The sum connector's type decides whether both addends are read as float or int.
-            if (s.Type == valueType.FLOAT)
+            if (s.Type == valueType._float)
             {
                 var sum = s.Fvalue;
                 var a1Val = a1.Fvalue;
@@ -116,7 +116,7 @@ namespace ArithmeticLib
             var hasP = p.HasValue();
             // The product connector's type decides whether all three are read as float or int, so
             // the factors are read in that same type.
-            if (p.Type == valueType.FLOAT)
+            if (p.Type == valueType._float)
             {
                 var product = p.Fvalue;
                 var m1Val = m1.Fvalue;
@@ -222,7 +222,7 @@ namespace ArithmeticLib
         public override void ProcessNewValue()
         {
             // Here x's type, not xSq's, decides float versus int.
-            if (x.Type == valueType.FLOAT)
+            if (x.Type == valueType._float)
             {
                 // A known x always wins. xSq is derived back into x only when x has no value.
                 if (x.HasValue())

@@ -18,7 +18,7 @@ namespace ConstraintsLib
         protected Constraint informant;
         protected List<Constraint> links;
 
-        public Connector(string str, valueType t)
+        public Connector(string str, valueType t = valueType._int)
 	    {
             name = str;
             type = t;

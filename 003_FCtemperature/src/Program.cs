@@ -9,13 +9,13 @@ namespace FCtemperature
         static void Main(string[] args)
         {
             // the connectors used in the module
-            Connector C = new Connector("C", valueType.real);
-            Connector F = new Connector("F", valueType.real);
-            Connector u = new Connector("u", valueType.real);
-            Connector v = new Connector("v", valueType.real);
-            Connector w = new Connector("w", valueType.real);
-            Connector x = new Connector("x", valueType.real);
-            Connector y = new Connector("y", valueType.real);
+            Connector C = new Connector("C", valueType._float);
+            Connector F = new Connector("F", valueType._float);
+            Connector u = new Connector("u", valueType._float);
+            Connector v = new Connector("v", valueType._float);
+            Connector w = new Connector("w", valueType._float);
+            Connector x = new Connector("x", valueType._float);
+            Connector y = new Connector("y", valueType._float);
 
             // a probe for the temperature in celcius and another for the temperature in farenheit
             Probe p_c = new Probe(C, behavior.normal);

@@ -42,12 +42,12 @@ namespace FourBitBarrelShifter
             // Fills probe slots 0 to 3 with the data outputs; i ends at 4 so the control-line
             // probes follow.
             for (i = 0, nSource = 0; i < 4; )
-                pOut[i++] = new Probe(dataOut[nSource++], behavior.OUT);
+                pOut[i++] = new Probe(dataOut[nSource++], behavior.quiet);
 
 
             pOut[i++] = new Probe(select0);
-            pOut[i++] = new Probe(shift0, behavior.OUT);
-            pOut[i++] = new Probe(shift1, behavior.OUT);
+            pOut[i++] = new Probe(shift0, behavior.quiet);
+            pOut[i++] = new Probe(shift1, behavior.quiet);
 
             dataIn[3].SetValue(1, user);
             dataIn[2].SetValue(0, user);

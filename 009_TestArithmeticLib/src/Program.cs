@@ -12,21 +12,21 @@ namespace TestArithmeticLib
             GenSym GS2 = new GenSym("y");
             GenSym GS3 = new GenSym("z");
 
-            Connector A = new Connector(GS1.next(), valueType.FLOAT);
-            Connector B = new Connector(GS1.next(), valueType.FLOAT);
-            Connector C = new Connector(GS2.next(), valueType.FLOAT);
-            Connector D = new Connector(GS2.next(), valueType.FLOAT);
-            Connector E = new Connector(GS3.next(), valueType.FLOAT);
-            Connector F = new Connector(GS3.next(), valueType.FLOAT);
-            Connector T = new Connector(GS1.next(), valueType.FLOAT);
+            Connector A = new Connector(GS1.next(), valueType._float);
+            Connector B = new Connector(GS1.next(), valueType._float);
+            Connector C = new Connector(GS2.next(), valueType._float);
+            Connector D = new Connector(GS2.next(), valueType._float);
+            Connector E = new Connector(GS3.next(), valueType._float);
+            Connector F = new Connector(GS3.next(), valueType._float);
+            Connector T = new Connector(GS1.next(), valueType._float);
 
-            Probe AP = new Probe(A, behavior.READ);
-            Probe BP = new Probe(B, behavior.READ);
-            Probe CP = new Probe(C, behavior.READ);
-            Probe DP = new Probe(D, behavior.READ);
-            Probe EP = new Probe(E, behavior.READ);
-            Probe FP = new Probe(F, behavior.READ);
-            Probe TP = new Probe(T, behavior.READ);
+            Probe AP = new Probe(A, behavior.normal);
+            Probe BP = new Probe(B, behavior.normal);
+            Probe CP = new Probe(C, behavior.normal);
+            Probe DP = new Probe(D, behavior.normal);
+            Probe EP = new Probe(E, behavior.normal);
+            Probe FP = new Probe(F, behavior.normal);
+            Probe TP = new Probe(T, behavior.normal);
 
             Adder con1 = new Adder(A, C, E);
             Multiplier con2 = new Multiplier(B, D, F);

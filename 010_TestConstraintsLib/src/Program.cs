@@ -5,10 +5,10 @@ namespace TestConstraintsLib {
     class Program {
         static void Main(string[] args) {
             GenSym g=new GenSym("c");
-            Connector c = new Connector(g.next(), valueType.Int);
-            Connector f = new Connector(g.next(), valueType.Float);
-            Probe p=new Probe(c,behavior.def);
-            Probe p2=new Probe(f, behavior.def);
+            Connector c = new Connector(g.next(), valueType._int);
+            Connector f = new Connector(g.next(), valueType._float);
+            Probe p=new Probe(c,behavior.normal);
+            Probe p2=new Probe(f, behavior.normal);
             User user = new User();
             c.SetValue(5,user);
             f.SetValue(7.3F,user);
