@@ -60,6 +60,14 @@ namespace Tests
         }
 
         [Fact]
+        public void FCtemperature_ConvertsBothWays()
+        {
+            Captured.InOrder(Captured.Program("FCtemperature"),
+                "probe: F(f) = 32", "probe: C(f) = 0", "connector C *** contradiction 0 != 50",
+                "\tprobe: F = ?", "probe: C(f) = 50", "probe: F(f) = 122");
+        }
+
+        [Fact]
         public void TestNinGatesLib_EachGateForwardAndBackward()
         {
             string output = Captured.Program("TestNinGatesLib");

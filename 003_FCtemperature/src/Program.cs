@@ -22,10 +22,10 @@ namespace FCtemperature
             Probe p_f = new Probe(F, behavior.normal);
 
             // the constants used in the module
-            Constant cnst_9 = new Constant(9, w);
-            Constant cnst_5 = new Constant(5, x);
+            Constant cnst_9 = new Constant(9f, w);
+            Constant cnst_5 = new Constant(5f, x);
             // The constant is negative so the adder gives v = F - 32 instead of subtracting.
-            Constant cnst_32 = new Constant(-32, y);
+            Constant cnst_32 = new Constant(-32f, y);
 
             // Together these constraints enforce 9*C = u = 5*(F - 32), so a value on either
             // temperature determines the other.
@@ -38,14 +38,14 @@ namespace FCtemperature
 
             Console.WriteLine();
             // With F = 32, v = 0, so u = 0 and C = 0.
-            F.SetValue(32, eddie);
+            F.SetValue(32f, eddie);
             Console.WriteLine();
-            C.SetValue(50, eddie);
+            C.SetValue(50f, eddie);
             Console.WriteLine();
             F.ForgetValue(eddie);
             Console.WriteLine();
             // With F forgotten, C = 50 gives u = 450, v = 90 and F = 122.
-            C.SetValue(50, eddie);
+            C.SetValue(50f, eddie);
             Console.WriteLine();
         }
     }
