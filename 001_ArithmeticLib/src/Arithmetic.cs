@@ -146,7 +146,7 @@ namespace ArithmeticLib
                 var m1Val = m1.Ivalue;
                 var m2Val = m2.Ivalue;
                 if ((hasM1 && m1Val == 0) || (hasM2 && m2Val == 0))
-                    p.SetValue(0f, this);
+                    p.SetValue(0, this);
                 else if (hasM1 && hasM2)
                     p.SetValue(m1Val * m2Val, this);
                 else if (hasM1 && hasP)
