@@ -91,6 +91,16 @@ namespace Tests
         }
 
         [Fact]
+        public void TestFullSN74153_EachHalfFollowsItsOwnSelects()
+        {
+            Captured.InOrder(Captured.Program("TestFullSN74153"),
+                "B0 = 0, A0 = 0, B1 = 1, A1 = 1\nprobe: Output0(i) = 0\nprobe: Output1(i) = 0",
+                "B0 = 0, A0 = 1, B1 = 1, A1 = 0\nprobe: Output0(i) = 1\nprobe: Output1(i) = 0",
+                "B0 = 1, A0 = 0, B1 = 0, A1 = 1\nprobe: Output0(i) = 1\nprobe: Output1(i) = 1",
+                "B0 = 1, A0 = 1, B1 = 0, A1 = 0\nprobe: Output0(i) = 0\nprobe: Output1(i) = 0");
+        }
+
+        [Fact]
         public void FredkinGate_ConservativeAnd()
         {
             Captured.InOrder(Captured.Program("FredkinGate"),
