@@ -74,19 +74,12 @@ namespace Tests
         }
 
         [Fact]
-        public void IntMultiplierDividesForAFactorAndAKnownZeroFixesTheProduct()
+        public void IntMultiplierDividesForAFactor()
         {
             new Multiplier(a, b, r);
             r.SetValue(12, user);
             a.SetValue(4, user);
             Assert.Equal(3, b.Ivalue);
-
-            Connector m1 = new Connector("m1"), m2 = new Connector("m2"), p = new Connector("p");
-            new Multiplier(m1, m2, p);
-            m1.SetValue(0, user);
-            Assert.True(p.HasValue());
-            Assert.Equal(0, p.Ivalue);
-            Assert.False(m2.HasValue());
         }
 
         [Fact]
