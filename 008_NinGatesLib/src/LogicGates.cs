@@ -65,7 +65,6 @@ namespace NinGatesLib
 
             for (int i = 0; i < M; i++)
             {
-                conn[i] = new Connector("_");
                 conn[i] = _c[i];
             }
 
