@@ -137,8 +137,8 @@ namespace Tests
         public void VFollowsUWhichPassesOrCrossesTheData()
         {
             User user = new User();
-            Connector[] c = new Connector[6];
-            for (int i = 0; i < 6; i++) c[i] = new Connector(((SI)i).ToString());
+            Connector[] c = new Connector[Constants.FGn2];
+            for (int i = 0; i < Constants.FGn2; i++) c[i] = new Connector(((SI)i).ToString());
             new FredkinGate.FredkinGate(c);
             c[(int)SI._x1].SetValue(1, user);
             c[(int)SI._x2].SetValue(0, user);

@@ -21,14 +21,14 @@ namespace FredkinGate
 		Console.WriteLine(" )");
 		// conn[0] is a, conn[1] is b, conn[2] is ab
 		FG_IO_Conn = new  Connector[Constants.FGn2];
-		FG_IO_Conn[0]=conn[0]; //u
+		FG_IO_Conn[(int)SI._u]=conn[0];
 		// u and v share one connector because the gate keeps them equal.
-		FG_IO_Conn[1]=conn[0]; //v
-		FG_IO_Conn[2]=conn[1]; //x1
-		FG_IO_Conn[3] = new Connector("0"); 
-		                 zero= new Constant(0,FG_IO_Conn[3]); 	//x2
-		FG_IO_Conn[4]=conn[2]; // y1
-		FG_IO_Conn[5]= new Connector("_ab"); //y2
+		FG_IO_Conn[(int)SI._v]=conn[0];
+		FG_IO_Conn[(int)SI._x1]=conn[1];
+		FG_IO_Conn[(int)SI._x2] = new Connector("0"); 
+		                 zero= new Constant(0,FG_IO_Conn[(int)SI._x2]);
+		FG_IO_Conn[(int)SI._y1]=conn[2];
+		FG_IO_Conn[(int)SI._y2]= new Connector("_ab");
 
 		fg =		   new FredkinGate(FG_IO_Conn);
 		}
@@ -38,7 +38,7 @@ namespace FredkinGate
 	/// propagation.
 	/// </summary>
 	public override void ProcessNewValue () {
-		// no need to process any signal on the DruTs
+		// no need to process any signal on the wires
 		// because the FG will process everything needed
 	}
 	public override void ProcessForgetValue () {

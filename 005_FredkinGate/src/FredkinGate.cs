@@ -56,11 +56,11 @@ namespace FredkinGate
 			Console.WriteLine(" )");
 		}
 		/// <summary>
-		/// uv must be 0 or 1, since it selects the FGlut row. Every known data wire from index 2 up
+		/// uv must be 0 or 1, since it selects the FGlut row. Every known data wire from x1 up
 		/// is copied to its partner, so values flow from inputs to outputs and back.
 		/// </summary>
 		protected void TrySetSignals(int uv) {
-		 for (int idx=2;idx<Constants.FGn2;idx++) 
+		 for (int idx=(int)SI._x1;idx<Constants.FGn2;idx++) 
 		 if (conn[idx].HasValue()) 
 		   conn[(int)Constants.FGlut[uv,idx]]
 		     .SetValue(conn[idx].Ivalue,this);
@@ -70,14 +70,14 @@ namespace FredkinGate
 		public override void ProcessNewValue()  {
 			// The control u and its copy v must be equal, so whichever is known fills in the other
 			// and picks the routing. With neither known, nothing propagates.
-			if (conn[0].HasValue()) {
-				int vU=conn[0].Ivalue;
-				conn[1].SetValue(vU,this);
+			if (conn[(int)SI._u].HasValue()) {
+				int vU=conn[(int)SI._u].Ivalue;
+				conn[(int)SI._v].SetValue(vU,this);
 				TrySetSignals(vU);
 			} else
-			if (conn[1].HasValue()) {
-				int vV=conn[1].Ivalue;
-				conn[0].SetValue(vV,this);
+			if (conn[(int)SI._v].HasValue()) {
+				int vV=conn[(int)SI._v].Ivalue;
+				conn[(int)SI._u].SetValue(vV,this);
 				TrySetSignals(vV);
 			}							
 		}
