@@ -12,18 +12,18 @@ namespace FourBitBarrelShifter
         static void Main(string[] args)
         {
             GenSym dataInSource = new GenSym("I");
-            GenSym dataInDestination = new GenSym("Y");
+            GenSym dataOutSource = new GenSym("Y");
 
             Connector[] dataIn = new Connector[4];
             Connector[] dataOut = new Connector[4];
 
-            Connector select0 = new Connector("F");
-            Connector select1 = new Connector("G");
+            Connector fill = new Connector("F");
+            Connector enable = new Connector("G");
             Connector shift0 = new Connector("A");
             Connector shift1 = new Connector("B");
 
-            // Holding select1 at zero keeps every multiplexer enabled for the whole run.
-            Constant ZERO = new Constant(0, select1);
+            // Holding enable at zero keeps every multiplexer enabled for the whole run.
+            Constant ZERO = new Constant(0, enable);
 
             Probe[] pOut = new Probe[7];
 
@@ -34,18 +34,16 @@ namespace FourBitBarrelShifter
             for (i = 0; i < 4; i++)
             {
                 dataIn[i] = new Connector(dataInSource.next());
-                dataOut[i] = new Connector(dataInDestination.next());
+                dataOut[i] = new Connector(dataOutSource.next());
             }
-
-            int nSource;
 
             // Fills probe slots 0 to 3 with the data outputs; i ends at 4 so the control-line
             // probes follow.
-            for (i = 0, nSource = 0; i < 4; )
-                pOut[i++] = new Probe(dataOut[nSource++], behavior.quiet);
+            for (i = 0; i < 4; i++)
+                pOut[i] = new Probe(dataOut[i], behavior.quiet);
 
 
-            pOut[i++] = new Probe(select0);
+            pOut[i++] = new Probe(fill);
             pOut[i++] = new Probe(shift0, behavior.quiet);
             pOut[i++] = new Probe(shift1, behavior.quiet);
 
@@ -58,16 +56,15 @@ namespace FourBitBarrelShifter
 
             HalfSN74153.H_SN74153[] hSN74153 = new HalfSN74153.H_SN74153[4];
 
-            hSN74153[3] = new HalfSN74153.H_SN74153(select1, dataIn[3], dataIn[2], dataIn[1], dataIn[0], shift1, shift0, dataOut[3]);
-            // Lower bits take select0 for the positions shifted past the input, so F is the fill
-            // value.
-            hSN74153[2] = new HalfSN74153.H_SN74153(select1, dataIn[2], dataIn[1], dataIn[0], select0, shift1, shift0, dataOut[2]);
-            hSN74153[1] = new HalfSN74153.H_SN74153(select1, dataIn[1], dataIn[0], select0, select0, shift1, shift0, dataOut[1]);
-            hSN74153[0] = new HalfSN74153.H_SN74153(select1, dataIn[0], select0, select0, select0, shift1, shift0, dataOut[0]);
+            hSN74153[3] = new HalfSN74153.H_SN74153(enable, dataIn[3], dataIn[2], dataIn[1], dataIn[0], shift1, shift0, dataOut[3]);
+            // Lower bits take fill, the connector F, for the positions shifted past the input.
+            hSN74153[2] = new HalfSN74153.H_SN74153(enable, dataIn[2], dataIn[1], dataIn[0], fill, shift1, shift0, dataOut[2]);
+            hSN74153[1] = new HalfSN74153.H_SN74153(enable, dataIn[1], dataIn[0], fill, fill, shift1, shift0, dataOut[1]);
+            hSN74153[0] = new HalfSN74153.H_SN74153(enable, dataIn[0], fill, fill, fill, shift1, shift0, dataOut[0]);
 
             for (int f = 0; f <= 1; f++)
             {
-                select0.SetValue(f, user);
+                fill.SetValue(f, user);
 
                 for (int a = 0; a <= 1; a++)
                 {
@@ -87,7 +84,7 @@ namespace FourBitBarrelShifter
                     shift0.ForgetValue(user);
                 }
 
-                select0.ForgetValue(user);
+                fill.ForgetValue(user);
             }
         }
     }
