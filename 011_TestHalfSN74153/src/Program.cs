@@ -16,11 +16,11 @@ namespace TestHalfSN74153 {
             
             User Q = new User();
 
-            connectorArray[0] = new Connector("G");
-            for (int i = 1; i < 5; ++i) connectorArray[i] = new Connector(conSym.next());
-            connectorArray[5] = new Connector("B");
-            connectorArray[6] = new Connector("A");
-            connectorArray[7] = new Connector("Y");
+            connectorArray[(int)h74153signal.G] = new Connector("G");
+            for (int i = (int)h74153signal.C0; i <= (int)h74153signal.C3; ++i) connectorArray[i] = new Connector(conSym.next());
+            connectorArray[(int)h74153signal.B] = new Connector("B");
+            connectorArray[(int)h74153signal.A] = new Connector("A");
+            connectorArray[(int)h74153signal.Y] = new Connector("Y");
 
 
 
@@ -29,37 +29,37 @@ namespace TestHalfSN74153 {
 
             Console.WriteLine("\nTesting half of SN74153 multiplexer\n");
            
-            connectorArray[0].SetValue(1, Q);
+            connectorArray[(int)h74153signal.G].SetValue(1, Q);
             Console.WriteLine();
                                            
-            connectorArray[1].SetValue(0, Q);
+            connectorArray[(int)h74153signal.C0].SetValue(0, Q);
 
-            connectorArray[2].SetValue(1, Q);
+            connectorArray[(int)h74153signal.C1].SetValue(1, Q);
 
-            connectorArray[3].SetValue(1, Q);
+            connectorArray[(int)h74153signal.C2].SetValue(1, Q);
 
-            connectorArray[4].SetValue(0, Q);
+            connectorArray[(int)h74153signal.C3].SetValue(0, Q);
 
             Console.WriteLine();
                
             
             // A connector set by Q must be forgotten before Q can give it a new value; enable is
             // then driven to 0 to switch the chip on.
-            connectorArray[0].ForgetValue(Q);
-            connectorArray[0].SetValue(0, Q);
+            connectorArray[(int)h74153signal.G].ForgetValue(Q);
+            connectorArray[(int)h74153signal.G].SetValue(0, Q);
             Console.WriteLine();
 
             for (int k= 0; k <2; k ++)  {
-                connectorArray[5].SetValue(k, Q);
+                connectorArray[(int)h74153signal.B].SetValue(k, Q);
 
                 for (int j= 0; j <2; j ++)  {
-                    connectorArray[6].SetValue(j, Q);
+                    connectorArray[(int)h74153signal.A].SetValue(j, Q);
                     // A is released right after each setting so the next pass can set it again; B
                     // is released only after both A values.
-                    connectorArray[6].ForgetValue(Q);
+                    connectorArray[(int)h74153signal.A].ForgetValue(Q);
                     Console.WriteLine();
                 }
-                connectorArray[5].ForgetValue(Q);
+                connectorArray[(int)h74153signal.B].ForgetValue(Q);
             }
             Console.WriteLine();
         }
