@@ -18,17 +18,17 @@ namespace ArithmeticLib
         /*
         This is constructor for the Adder class.
         */
-        public Adder(Connector _1, Connector _2, Connector _3)
+        public Adder(Connector _a1, Connector _a2, Connector _s)
         {
-            a1 = _1;
-            a2 = _2;
-            s = _3;
+            a1 = _a1;
+            a2 = _a2;
+            s = _s;
             // Each connector registers this constraint so that later changes to it call
             // ProcessNewValue or ProcessForgetValue.
             a1.Connect(this);
             a2.Connect(this);
             s.Connect(this);
-            report._3argConstraint("Adder", _1, _2, _3);
+            report._3argConstraint("Adder", _a1, _a2, _s);
         }
 
         /*
@@ -95,15 +95,15 @@ namespace ArithmeticLib
         /*
         This is the cunstructor for the Multiplier class.
         */
-        public Multiplier(Connector _1, Connector _2, Connector _3)
+        public Multiplier(Connector _m1, Connector _m2, Connector _p)
         {
-            m1 = _1;
-            m2 = _2;
-            p = _3;
+            m1 = _m1;
+            m2 = _m2;
+            p = _p;
             m1.Connect(this);
             m2.Connect(this);
             p.Connect(this);
-            report._3argConstraint("Multiplier", _1, _2, _3);
+            report._3argConstraint("Multiplier", _m1, _m2, _p);
         }
 
         /*
@@ -207,13 +207,13 @@ namespace ArithmeticLib
         /*
         This is the constructure for the Squrer class.
         */
-        public Squarer(Connector _1, Connector _2)
+        public Squarer(Connector _x, Connector _xSq)
         {
-            x = _1;
-            xSq = _2;
+            x = _x;
+            xSq = _xSq;
             x.Connect(this);
             xSq.Connect(this);
-            report._2argConstraint("Squarer", _1, _2);
+            report._2argConstraint("Squarer", _x, _xSq);
         }
 
         /*

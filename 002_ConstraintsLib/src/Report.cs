@@ -4,14 +4,14 @@ namespace ConstraintsLib
 {
     public class Report
     {
-        public void _3argConstraint(string name, Connector _1, Connector _2, Connector _3)
+        public void _3argConstraint(string name, Connector _in1, Connector _in2, Connector _out)
         {
-            Console.WriteLine("{0} = {1}( {2}, {3} )", _3.Name, name, _1.Name, _2.Name);
+            Console.WriteLine("{0} = {1}( {2}, {3} )", _out.Name, name, _in1.Name, _in2.Name);
         }
 
-        public void _2argConstraint(string name, Connector _1, Connector _2)
+        public void _2argConstraint(string name, Connector _in, Connector _out)
         {
-            Console.WriteLine("{0} = {1}( {2} )", _2.Name, name, _1.Name);
+            Console.WriteLine("{0} = {1}( {2} )", _out.Name, name, _in.Name);
         }
 
         public void NargConstraint(string name, Connector[] args)
