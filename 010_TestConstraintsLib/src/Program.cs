@@ -12,8 +12,7 @@ namespace TestConstraintsLib {
             User user = new User();
             c.SetValue(5,user);
             f.SetValue(7.3F,user);
-            // Setting c again with the same informant while it still holds 5 exercises changing a
-            // value, not only setting one.
+            // Setting c again while it still holds 5 is reported as a contradiction, and 5 is kept.
             c.SetValue(8, user);
             f.SetValue(45.4F,user);
             Console.WriteLine();
